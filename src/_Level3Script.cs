@@ -12,7 +12,7 @@ public class _Level3Script : MonoBehaviour {
 		ControllerSwitch._Instance._HelliController();
 		ControllerSwitch._Instance._heliUI.SetActive(false);
 		ControllerSwitch._Instance._gpUI.SetActive (false);
-		ControllerSwitch._Instance._heliUI.GetComponent<BelvaLia.Controllers.UIGameController> ().SwitchUpWeapon ();
+		ControllerSwitch._Instance._heliUI.GetComponent<SunCube.Controllers.UIGameController> ().SwitchUpWeapon ();
 		// Unlike the on-foot levels, the map stays at full scale while the objective shows.
 		ControllerSwitch._Instance.map.transform.parent.transform.localScale=new Vector3(1,1,1);
 		Invoke ("ShownObjective",0.5f);
