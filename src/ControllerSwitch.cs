@@ -92,6 +92,7 @@ public class ControllerSwitch : MonoBehaviour
 	}
 	public void OnDoorButtonClick()
 	{
+		_HelliController ();
 	}
 
 	public void _ShipController()
