@@ -55,6 +55,7 @@ public class AdsNetwork : MonoBehaviour
 		InitializeStartappSDK ();
 		LoadStartappInterstitial ();
 
+		CreateChartboostAppId ();
 		SetupChartboostDelegate ();
 		CacheChartboostInterstitial ();
 		CacheChartboostRewardedVideo ();
