@@ -60,9 +60,7 @@ public class _Level4Script : MonoBehaviour {
 		ControllerSwitch._Instance._playerUI1.SetActive (true);
 		ControllerSwitch._Instance._gpUI.SetActive (true);
 		ControllerSwitch._Instance.map.transform.parent.transform.localScale=new Vector3(1,1,1);
-		// The loop stops one short of the end, so the last enemy in _enemy keeps onStart false and
-		// does not start moving here.
-		for (int i = 0; i < _enemy.Length-1; i++) {
+		for (int i = 0; i < _enemy.Length; i++) {
 			_enemy[i].GetComponent<SWS.splineMove>().onStart=true;
 		}
 
