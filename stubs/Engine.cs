@@ -173,7 +173,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
 	}
 
 	public struct Color
@@ -564,7 +563,6 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public int buildIndex { get; internal set; }
-		public string name { get { return Host.SceneName (buildIndex); } }
 	}
 
 	public static class SceneManager
