@@ -327,19 +327,18 @@ namespace UnityEngine
 		{
 			Unload ();
 			activeScene = nextScene = -1;
-			loads.Clear ();
 			keys.Clear ();
 			Errors.Clear ();
 			PlayerPrefs.DeleteAll ();
 			Time.timeScale = 1;
 			now = 0;
 			HasQuit = false;
-			var fields = typeof (Host).Assembly.GetTypes ()
-				.Where (t => t.Namespace != "UnityEngine" && !t.ContainsGenericParameters)
-				.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				.Where (f => !f.IsInitOnly && !f.IsLiteral);
 			if (firstValues == null)
-				firstValues = fields.Select (f => (f, f.GetValue (null))).ToList ();
+				firstValues = typeof (Host).Assembly.GetTypes ()
+					.Where (t => t.Namespace != "UnityEngine" && !t.ContainsGenericParameters)
+					.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where (f => !f.IsInitOnly && !f.IsLiteral)
+					.Select (f => (f, f.GetValue (null))).ToList ();
 			foreach (var (field, value) in firstValues)
 				field.SetValue (null, value);
 		}
@@ -404,7 +403,6 @@ namespace UnityEngine
 		{
 			var scene = scenes[nextScene];
 			Unload ();
-			loads.Clear ();
 			activeScene = nextScene;
 			nextScene = -1;
 			Print ("[scene] " + scene.Key);
@@ -424,6 +422,7 @@ namespace UnityEngine
 			foreach (var c in objects.SelectMany (o => o.components))
 				c.destroyed = c.gameObject.destroyed = true;
 			objects.Clear ();
+			loads.Clear ();
 			scripts.Clear ();
 			routines.Clear ();
 			calls.Clear ();
