@@ -99,6 +99,7 @@ public class ControllerSwitch : MonoBehaviour
 	{
 		CameraFade._instance.FadeInFadeOut ();
 		_ship.GetComponent<RCC_CarControllerV3>().canControl = true;
+		_ship.GetComponent<Rigidbody>().isKinematic=false;
 		_ship.SetActive (true);
 		_shipCamera.SetActive (true);
 		_shipUI.SetActive (true);
