@@ -118,10 +118,12 @@ public class GamePlayController : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// isGameOver makes sure OnRateShown is started only once per level.
+		// isGameOver makes sure OnRateShown is started only once per level; the timer stops so a won
+		// level cannot fail.
 		if (Constant.TotalEnemy == Constant.killEnemy && !Constant.isGameOver) 
 		{
 			Constant.isGameOver=true;
+			Constant.isTimeStart=false;
 			StartCoroutine(OnRateShown());
 		}
 		if(Constant.isTimeStart==true)
