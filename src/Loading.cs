@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Loads sceneName in the background and switches to it once loading reports done.
+/// Loads sceneName in the background and switches to it once loading reaches 0.9, where it holds
+/// until activation is allowed.
 /// </summary>
 public class Loading : MonoBehaviour {
 
@@ -39,7 +40,7 @@ public class Loading : MonoBehaviour {
 	void Update () {
         Debug.Log("chummi...");
 
-        if(async != null && async.isDone)
+        if(async != null && async.progress >= 0.9f)
         {
             Debug.Log("done loading");
             if(!fading)

@@ -162,6 +162,7 @@ namespace UnityEngine
 	{
 		internal int scene;
 		public bool isDone { get; internal set; }
+		public float progress { get; internal set; }
 		public bool allowSceneActivation { get; set; } = true;
 	}
 
@@ -352,12 +353,15 @@ namespace UnityEngine
 			frame++;
 			foreach (var op in loads.ToList ())
 			{
-				if (op.isDone && op.allowSceneActivation)
+				if (op.progress >= 0.9f && op.allowSceneActivation)
 				{
 					loads.Remove (op);
+					op.isDone = true;
+					op.progress = 1;
 					Load (op.scene);
 				}
-				op.isDone = true;
+				else
+					op.progress = 0.9f;
 			}
 			if (nextScene >= 0)
 				Switch ();
@@ -570,7 +574,8 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene (int sceneBuildIndex) { Host.Load (sceneBuildIndex); }
 		public static void LoadScene (string sceneName) { Host.Load (Host.SceneIndex (sceneName)); }
 
-		/// <summary>Loaded in the background by the next frame (isDone); the switch waits for allowSceneActivation.</summary>
+		/// <summary>As in Unity: loaded in the background by the next frame, where progress holds at 0.9 until
+		/// allowSceneActivation is true; then isDone turns true and the scene switches.</summary>
 		public static AsyncOperation LoadSceneAsync (int sceneBuildIndex)
 		{
 			var op = new AsyncOperation { scene = sceneBuildIndex };
