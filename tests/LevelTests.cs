@@ -93,6 +93,9 @@ public class LevelTests : Play
 		Assert.True (Get<bl_MiniMapItem> ("Enemy1").IconShown);
 		Assert.True (Shown (ui));
 		Assert.True (level != 2 || Get<UIGameController> ("HeliUI").Weapon == 0);
+		Run ("call ControllerSwitch _ShipController");
+		Assert.True (Shown ("ShipUI") && Get<RCC_CarControllerV3> ("Ship").canControl);
+		Assert.False (Get<Rigidbody> ("Ship").isKinematic);
 	}
 
 	[Fact]
@@ -144,10 +147,12 @@ public class LevelTests : Play
 		StartLevel (1);
 		Run ("wait 0.2", "trigger DoorTrigger PlayerCaptan", "call ControllerSwitch OnDoorButtonClick", "kill", "wait 3");
 		Assert.True (Shown ("HeliUI"));
+		Host.Step (294);
 		Run ("kill", "wait 1.3");
 		Assert.False (Shown ("HeliUI"));
 		Run ("wait 3");
 		Assert.True (Shown ("RateDialog"));
+		Assert.False (Shown ("FailPanel"));
 		Printed ();
 		Run ("call RateDialog Later");
 		Assert.Equal ("[sound] LevelComplete\n[ad] Unity Ads shows an interstitial\n[sound] ButtonClick\n", Printed ());
