@@ -129,9 +129,9 @@ public class GamePlayController : MonoBehaviour
 		if(Constant.isTimeStart==true)
 		{
 		totalTime -= Time.deltaTime;
-		// The cast truncates toward zero, so num becomes 0 once less than one second remains, and
+		// The cast truncates toward zero, so secondsLeft becomes 0 once less than one second remains, and
 		// OnFail fires then.
-		int num = (int)totalTime;
+		int secondsLeft = (int)totalTime;
 		this.CalculateTime();
 		this.st = string.Empty;
 		// Neither part is zero-padded. For example, 125.7 s left gives Minuts 2.095 and Secont
@@ -142,7 +142,7 @@ public class GamePlayController : MonoBehaviour
 		if (lblTime) {
 			this.lblTime.text = this.st;
 		}
-		if (num == 0 && !Constant.isTimeUp) {
+		if (secondsLeft == 0 && !Constant.isTimeUp) {
 			OnFail ();
 		}
 		}
