@@ -62,9 +62,9 @@ public class ControllerSwitch : MonoBehaviour
 	
 		// The stored value must be 1 to 3 for the array index to be valid; a missing key returns
 		// 0, which gives index -1 and throws.
-		int a= PlayerPrefs.GetInt (Constant._Helliopter);
-		_tempObjectArr [(a - 1)].SetActive (true);
-		_helicopter = _tempObjectArr [(a-1)];
+		int helicopterNumber= PlayerPrefs.GetInt (Constant._Helliopter);
+		_tempObjectArr [(helicopterNumber - 1)].SetActive (true);
+		_helicopter = _tempObjectArr [(helicopterNumber-1)];
 		
 	}
 
