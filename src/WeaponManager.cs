@@ -22,7 +22,7 @@ public class WeaponManager : MonoBehaviour {
 
 		// This is paired with the removal in OnDisable, so only an enabled panel reacts to ad
 		// rewards.
-		AdsNetwork.IncentiveAdReward += GetCoinsReward;
+		AdsNetwork.IncentiveAdReward += GetHelicopterReward;
 		if (!PlayerPrefs.HasKey (Constant._h1))
 			PlayerPrefs.SetInt (Constant._h1, 1);
 		if (!PlayerPrefs.HasKey (Constant._h2))
@@ -55,13 +55,13 @@ public class WeaponManager : MonoBehaviour {
 	}
 
 	void OnDisable(){
-		AdsNetwork.IncentiveAdReward -= GetCoinsReward;
+		AdsNetwork.IncentiveAdReward -= GetHelicopterReward;
 	}
 
 	/// <summary>
 	/// The flags decide which helicopter the reward unlocks; the unlocked one is then selected.
 	/// </summary>
-	void GetCoinsReward(){
+	void GetHelicopterReward(){
 		if (Constant._isHeli1Unlock) {
 			PlayerPrefs.SetInt(Constant._h2,1);
 			OnClickWeapon(2);
@@ -89,7 +89,7 @@ public class WeaponManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The flag is set before the ad starts because GetCoinsReward reads it when the reward event
+	/// The flag is set before the ad starts because GetHelicopterReward reads it when the reward event
 	/// fires.
 	/// </summary>
 	public void BuyHelli1()
