@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs that need no scene of their own: publisher ids, ads, sounds, the fade, loading, links, helpers.
+// Scripts that need no scene of their own: publisher ids, ads, sounds, the fade, loading, links, helpers.
 public class ScriptTests : Play
 {
 	[Fact]
