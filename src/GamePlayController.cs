@@ -129,8 +129,8 @@ public class GamePlayController : MonoBehaviour
 		if(Constant.isTimeStart==true)
 		{
 		totalTime -= Time.deltaTime;
-		// The cast truncates toward zero, so secondsLeft becomes 0 once less than one second remains, and
-		// OnFail fires then.
+		// The cast truncates toward zero, so secondsLeft becomes 0 once less than one second
+		// remains, and OnFail fires then.
 		int secondsLeft = (int)totalTime;
 		this.CalculateTime();
 		this.st = string.Empty;

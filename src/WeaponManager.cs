@@ -89,8 +89,8 @@ public class WeaponManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The flag is set before the ad starts because GetHelicopterReward reads it when the reward event
-	/// fires.
+	/// The flag is set before the ad starts because GetHelicopterReward reads it when the reward
+	/// event fires.
 	/// </summary>
 	public void BuyHelli1()
 	{
